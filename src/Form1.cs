@@ -9,6 +9,195 @@ using System.Windows.Forms.DataVisualization.Charting;
 namespace DALDAVEL
 {
     /// <summary>
+    /// Main window: it creates the settings, the configuration and the meter list, and starts each
+    /// job from the Preferences menu, Connect and its tabs.
+    /// </summary>
+    public partial class Form1 : Form
+    {
+        private globals_class g;
+        private config cfg;
+        private Multi_Device md;
+        private RTG_Interface rtg;     // the picked meter, null until one is picked
+
+        public Form1()
+        {
+            InitializeComponent();
+
+            g = new globals_class();
+            g.set_defaults();
+            cfg = new config();
+            cfg.g = g;
+            cfg.read_software_configuration();
+            md = new Multi_Device();
+            md.g = g;
+
+            show_preferences();
+            irr_tb.Text = g.get_irr_threshold_low();
+            power_off_tb.Text = g.get_power_off_timer();
+            pause_tb.Text = g.get_threshold_pause();
+            dev_ids_tb.Text = g.get_dev_ids_tb_contents();
+            // an empty box leaves g's list null, which the configuration cannot save
+            g.set_dev_ids_tb_contents(dev_ids_tb.Text);
+        }
+
+        // tick the preferences that g holds
+        private void show_preferences()
+        {
+            serialToolStripMenuItem.Checked = (g.get_transport_type() == 0);
+            udpToolStripMenuItem.Checked = (g.get_transport_type() == 2);
+            firstDeviceToolStripMenuItem.Checked = (g.get_discovery_type() == 1);
+            allDevicesToolStripMenuItem.Checked = (g.get_discovery_type() == 0);
+            friendlyNameToolStripMenuItem.Checked = (g.get_friendly_name_type() == 1);
+            portOrIPToolStripMenuItem.Checked = (g.get_friendly_name_type() == 0);
+            udpRetriesToolStripTextBox.Text = g.get_udp_retries().ToString();
+        }
+
+        private void preference_Click(object sender, EventArgs e)
+        {
+            if (sender == serialToolStripMenuItem) { g.set_transport_type(0); }
+            if (sender == udpToolStripMenuItem) { g.set_transport_type(2); }
+            if (sender == firstDeviceToolStripMenuItem) { g.set_discovery_type(1); }
+            if (sender == allDevicesToolStripMenuItem) { g.set_discovery_type(0); }
+            if (sender == friendlyNameToolStripMenuItem) { g.set_friendly_name_type(1); }
+            if (sender == portOrIPToolStripMenuItem) { g.set_friendly_name_type(0); }
+            show_preferences();
+        }
+
+        private void udpRetriesToolStripTextBox_TextChanged(object sender, EventArgs e)
+        {
+            int retries;
+            if (int.TryParse(udpRetriesToolStripTextBox.Text, out retries))
+            {
+                g.set_udp_retries(retries);
+            }
+        }
+
+        private void connect_button_Click(object sender, EventArgs e)
+        {
+            md.close_rtgoms();
+            rtg = null;
+            device_cb.Items.Clear();
+
+            if (md.initialize_rtgoms(g.get_transport_type(), g.get_discovery_type(), g.get_friendly_name_type()) != 0)
+            {
+                MessageBox.Show("No meters found.");
+                return;
+            }
+
+            List<string> names = new List<string>();
+            md.get_friendly_names(g.get_friendly_name_type(), ref names);
+            foreach (string name in names)
+            {
+                device_cb.Items.Add(name);
+            }
+            device_cb.SelectedIndex = 0;
+        }
+
+        private void device_cb_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            g.set_active_device_friendly_name(device_cb.SelectedItem.ToString());
+            rtg = md.get_rtgom_handle(g.get_active_device_friendly_name());
+        }
+
+        // the picked meter, or null once the user is told to pick one
+        private RTG_Interface picked_meter()
+        {
+            if (rtg == null)
+            {
+                MessageBox.Show("Connect and pick a meter first.");
+            }
+            return rtg;
+        }
+
+        private void get_raw_data_button_Click(object sender, EventArgs e)
+        {
+            if (picked_meter() == null) { return; }
+            new raw_data(g.get_home_directory(), raw_data_tp, point1_tb, point2_tb, integral_tb, rtg, raw_column_rb.Checked ? 1 : 0);
+        }
+
+        // offer the IDs of g's device-ID list
+        private void device_id_cb_DropDown(object sender, EventArgs e)
+        {
+            device_id_cb.Items.Clear();
+            foreach (string id in (g.get_dev_ids_tb_contents() ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                device_id_cb.Items.Add(id);
+            }
+        }
+
+        private void get_baselines_button_Click(object sender, EventArgs e)
+        {
+            if (picked_meter() == null) { return; }
+            new baselines(g.get_home_directory(), baselines_tp, device_id_cb.Text, rtg, bl_column_rb.Checked ? 1 : 0);
+        }
+
+        private void erase_baselines_button_Click(object sender, EventArgs e)
+        {
+            if (picked_meter() == null) { return; }
+            if (rtg.erasebaselines(device_id_cb.Text) != 0)
+            {
+                MessageBox.Show("Error erasing the baselines.");
+            }
+        }
+
+        private void irr_tb_TextChanged(object sender, EventArgs e)
+        {
+            g.set_irr_threshold_low(irr_tb.Text);
+        }
+
+        private void power_off_tb_TextChanged(object sender, EventArgs e)
+        {
+            g.set_power_off_timer(power_off_tb.Text);
+        }
+
+        private void pause_tb_TextChanged(object sender, EventArgs e)
+        {
+            g.set_threshold_pause(pause_tb.Text);
+        }
+
+        private void dev_ids_tb_TextChanged(object sender, EventArgs e)
+        {
+            g.set_dev_ids_tb_contents(dev_ids_tb.Text);
+        }
+
+        private void save_config_button_Click(object sender, EventArgs e)
+        {
+            if (cfg.write_software_configuration() != 0)
+            {
+                MessageBox.Show("Error saving the configuration.");
+            }
+        }
+
+        private void load_ids_button_Click(object sender, EventArgs e)
+        {
+            if (cfg.read_device_ids_from_file() != 0)
+            {
+                MessageBox.Show("Error reading the device IDs.");
+            }
+            dev_ids_tb.Text = g.get_dev_ids_tb_contents();
+        }
+
+        private void save_ids_button_Click(object sender, EventArgs e)
+        {
+            if (cfg.write_device_ids_to_file() != 0)
+            {
+                MessageBox.Show("Error saving the device IDs.");
+            }
+        }
+
+        private void apply_button_Click(object sender, EventArgs e)
+        {
+            if (picked_meter() == null) { return; }
+            new core_class().apply_device_settings(md, rtg, g);
+        }
+
+        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            md.close_rtgoms();
+        }
+    }
+
+    /// <summary>
     /// Holds one RTG_Interface per opened meter. The rtg, device_active and friendly name lists are
     /// kept index-aligned, so position i in each refers to the same device.
     /// </summary>

@@ -80,8 +80,19 @@ namespace DALDAVEL
             return 0;
         }
 
+        /// <summary>
+        /// Sends g's irradiance threshold low, power-off timer and threshold pause to the meter,
+        /// then g's device-ID list, a line an ID, to be stored in flash.
+        /// </summary>
         public void apply_device_settings(Multi_Device md, RTG_Interface rtg, globals_class g)
         {
+            rtg.setirrthresholdlow(g.get_irr_threshold_low());
+            rtg.setpowerofftimer(g.get_power_off_timer());
+            rtg.setthresholdpause(g.get_threshold_pause());
+
+            // split as write_device_ids_to_file splits it, so the line number is the ID's slot
+            List<String> dev_ids = g.get_dev_ids_tb_contents().Replace("\r", "").Split('\n').ToList();
+            rtg.setdeviceids(dev_ids, true);
         }
 
         /// <summary>
