@@ -365,7 +365,6 @@ namespace DALDAVEL
             this.device_id_cb.Name = "device_id_cb";
             this.device_id_cb.Size = new System.Drawing.Size(150, 21);
             this.device_id_cb.TabIndex = 1;
-            this.device_id_cb.DropDown += new System.EventHandler(this.device_id_cb_DropDown);
             // 
             // get_baselines_button
             // 

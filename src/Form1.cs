@@ -18,6 +18,7 @@ namespace DALDAVEL
         private config cfg;
         private Multi_Device md;
         private RTG_Interface rtg;     // the picked meter, null until one is picked
+        private List<string> names = new List<string>();   // the meters' names, as get_rtgom_handle takes them
 
         public Form1()
         {
@@ -84,18 +85,19 @@ namespace DALDAVEL
                 return;
             }
 
-            List<string> names = new List<string>();
+            names = new List<string>();
             md.get_friendly_names(g.get_friendly_name_type(), ref names);
             foreach (string name in names)
             {
-                device_cb.Items.Add(name);
+                // a friendly name keeps the "\r" of the meter's reply line, which hides what follows it
+                device_cb.Items.Add(name.Replace("\r", ""));
             }
             device_cb.SelectedIndex = 0;
         }
 
         private void device_cb_SelectedIndexChanged(object sender, EventArgs e)
         {
-            g.set_active_device_friendly_name(device_cb.SelectedItem.ToString());
+            g.set_active_device_friendly_name(names[device_cb.SelectedIndex]);
             rtg = md.get_rtgom_handle(g.get_active_device_friendly_name());
         }
 
@@ -113,16 +115,6 @@ namespace DALDAVEL
         {
             if (picked_meter() == null) { return; }
             new raw_data(g.get_home_directory(), raw_data_tp, point1_tb, point2_tb, integral_tb, rtg, raw_column_rb.Checked ? 1 : 0);
-        }
-
-        // offer the IDs of g's device-ID list
-        private void device_id_cb_DropDown(object sender, EventArgs e)
-        {
-            device_id_cb.Items.Clear();
-            foreach (string id in (g.get_dev_ids_tb_contents() ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
-            {
-                device_id_cb.Items.Add(id);
-            }
         }
 
         private void get_baselines_button_Click(object sender, EventArgs e)
@@ -155,9 +147,15 @@ namespace DALDAVEL
             g.set_threshold_pause(pause_tb.Text);
         }
 
+        // the Baselines tab offers the IDs of g's device-ID list
         private void dev_ids_tb_TextChanged(object sender, EventArgs e)
         {
             g.set_dev_ids_tb_contents(dev_ids_tb.Text);
+            device_id_cb.Items.Clear();
+            foreach (string id in dev_ids_tb.Text.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                device_id_cb.Items.Add(id);
+            }
         }
 
         private void save_config_button_Click(object sender, EventArgs e)

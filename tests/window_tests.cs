@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -104,7 +105,7 @@ namespace DALDAVEL.Tests
                 File.WriteAllText(Path.Combine(a.data_dir, "getrawdata.txt"), "0,2\n1,4\n2,6\n3,8\n");
                 using (Form1 f = connected_form(a, b))
                 {
-                    Assert.Equal(2, find<ComboBox>(f, "device_cb").Items.Count);
+                    Assert.Equal(new object[] { "Meter-A", "Meter-A-0" }, find<ComboBox>(f, "device_cb").Items.Cast<object>());
                     find<Button>(f, "get_raw_data_button").PerformClick();
                     Chart c = find<Chart>(f, "chart1");
                     click_point(c, 0);
