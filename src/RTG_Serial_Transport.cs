@@ -41,12 +41,8 @@ namespace DALDAVEL
             if (ports_in_use.Contains(port_id)) { return false; }
             try
             {
-                using (SerialPort p = new SerialPort(port_id, 115200))
+                using (SerialPort p = open_port(port_id, 500))
                 {
-                    p.NewLine = "\n";
-                    p.ReadTimeout = 500;
-                    p.WriteTimeout = 500;
-                    p.Open();
                     p.Write("getfwversion\r\n");
                     p.ReadLine();
                 }
@@ -56,6 +52,17 @@ namespace DALDAVEL
                 return false;
             }
             return true;
+        }
+
+        // the port opened for reply lines ending in '\n', reads and writes waiting up to timeout_ms
+        private static SerialPort open_port(string port_id, int timeout_ms)
+        {
+            SerialPort p = new SerialPort(port_id, 115200);
+            p.NewLine = "\n";
+            p.ReadTimeout = timeout_ms;
+            p.WriteTimeout = timeout_ms;
+            p.Open();
+            return p;
         }
 
         public string get_class_port_id()
@@ -68,11 +75,7 @@ namespace DALDAVEL
         {
             try
             {
-                port = new SerialPort(port_id, 115200);
-                port.NewLine = "\n";
-                port.ReadTimeout = 2000;
-                port.WriteTimeout = 2000;
-                port.Open();
+                port = open_port(port_id, 2000);
                 port.DiscardInBuffer();
             }
             catch
