@@ -235,6 +235,9 @@ namespace DALDAVEL
                 if (addresses.Count == 0) { return 1; }            
             }
 
+            // only the serial and UDP transports open devices; any other would never end the loop
+            if ((transport != 0) && (transport != 2)) { return 1; }
+
             while (go_flag == false)
             {
                 // A fresh interface is appended before trying to open it, and removed again on
@@ -748,9 +751,8 @@ namespace DALDAVEL
         }
 
         /// <summary>
-        /// Trapezoid rule over the samples whose x lies strictly between the two picked points.
-        /// Example: x 0,1,2 with y 2,4,6 and points 0 and 2 sum only the x=1 step, (1-0)*(4+2)/2 =
-        /// 3.
+        /// Trapezoid rule over the steps between the two picked points. Example: x 0,1,2 with y
+        /// 2,4,6 and points 0 and 2 sum (1-0)*(4+2)/2 + (2-1)*(6+4)/2 = 8.
         /// </summary>
         public void calculate_integral()
         {
@@ -766,10 +768,8 @@ namespace DALDAVEL
                 double integral = 0;            
                 for (int i = 1; i < x_values.Count; i++)
                 {
-                    // The segment ending at point 2 is left out by the strict upper test, while
-                    // the segment before the first inner sample, which starts at or before point
-                    // 1, is counted.
-                    if ( (x_values[i] > chart_point_1_x) && (x_values[i] < chart_point_2_x ))
+                    // each step that starts at or after point 1 and ends at or before point 2
+                    if ( (x_values[i-1] >= chart_point_1_x) && (x_values[i] <= chart_point_2_x ))
                         integral += ( (x_values[i] - x_values[i-1]) * (y_values[i] + y_values[i-1]) / 2 );
                 }
 

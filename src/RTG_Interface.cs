@@ -536,7 +536,7 @@ namespace DALDAVEL
         //
         public string setsampletimetemp(int sampletime_ms)
         {
-            return (send_generic_rtgom_command("setsampletimetemp " + sampletime_ms.ToString("N0")));  // retrun result            
+            return (send_generic_rtgom_command("setsampletimetemp " + sampletime_ms.ToString()));  // retrun result            
         }
 
         //
@@ -751,7 +751,7 @@ namespace DALDAVEL
             string result = null;
             result = send_generic_rtgom_command(cmd_str);
 
-            if (result.Contains("Error"))
+            if (result.Contains("Error") || result.Contains("-999"))
             {
                 return 1;
             }

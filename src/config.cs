@@ -16,7 +16,7 @@ namespace DALDAVEL
 
         /// <summary>
         /// Lines are "key,value"; a line with a known key but no comma throws on parts[1], and the
-        /// read stops there.
+        /// read stops there, closing the file.
         /// </summary>
         public void interpret_configuration_line(String cfg_line)
         {
@@ -34,8 +34,8 @@ namespace DALDAVEL
         }
 
         /// <summary>
-        /// Device IDs come from text box contents split on '\n'; a trailing newline yields a final
-        /// empty "Device ID," line, which reading then appends as a blank ID line.
+        /// Device IDs come from text box contents split on '\n'; the newline that ends the list is
+        /// trimmed first, so it writes no empty "Device ID," line.
         /// </summary>
         public int write_software_configuration()
         {
@@ -43,7 +43,7 @@ namespace DALDAVEL
             {
                 System.IO.StreamWriter obj_sw = new System.IO.StreamWriter(core_c.get_file_name(g, "Inventory", "DALDAVEL_config", "txt", false), false);
                 obj_sw.WriteLine("Irradiance Threshold Low," + g.get_irr_threshold_low());
-                List<String> dev_ids = g.get_dev_ids_tb_contents().Split('\n').ToList();
+                List<String> dev_ids = g.get_dev_ids_tb_contents().TrimEnd('\n').Split('\n').ToList();
                 for (int i = 0; i < dev_ids.Count; i++)
                 {
                     // Each piece keeps its '\r', which is written out as part of the line.
@@ -65,15 +65,16 @@ namespace DALDAVEL
             g.set_dev_ids_tb_contents(null);
             try
             {
-                System.IO.StreamReader sr = new System.IO.StreamReader(core_c.get_file_name(g, "Inventory", "DALDAVEL_config", "txt", false));
-
-                String line;
-
-                while ((line = sr.ReadLine()) != null)
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(core_c.get_file_name(g, "Inventory", "DALDAVEL_config", "txt", false)))
                 {
-                    interpret_configuration_line(line);
+                    String line;
+
+                    while ((line = sr.ReadLine()) != null)
+                    {
+                        interpret_configuration_line(line);
+                    }
+                    sr.Close();
                 }
-                sr.Close();
             }
             catch
             {
@@ -111,7 +112,7 @@ namespace DALDAVEL
             try
             {
                 System.IO.StreamWriter obj_sw = new System.IO.StreamWriter(core_c.get_file_name(g, "Inventory", "DALDAVEL_device_ids", "txt", false), false);
-                List<String> dev_ids = g.get_dev_ids_tb_contents().Split('\n').ToList();
+                List<String> dev_ids = g.get_dev_ids_tb_contents().TrimEnd('\n').Split('\n').ToList();
                 for (int i = 0; i < dev_ids.Count; i++)
                 {
                     // '\r' is removed because the split was on '\n' alone and WriteLine adds its

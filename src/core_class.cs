@@ -59,16 +59,18 @@ namespace DALDAVEL
 
             try
             {
-                System.IO.StreamReader obj_sr = new System.IO.StreamReader(get_file_name(g, "Inventory", "wireless device list", "csv", false));
-                String line;
-                while ((line = obj_sr.ReadLine()) != null)
+                using (System.IO.StreamReader obj_sr = new System.IO.StreamReader(get_file_name(g, "Inventory", "wireless device list", "csv", false)))
                 {
-                    String[] parts = line.Split(',');
-                    temp_IP_address.Add(parts[0]);
-                    // A line without a comma throws here and fails the whole read.
-                    temp_udp_port.Add(parts[1]);
+                    String line;
+                    while ((line = obj_sr.ReadLine()) != null)
+                    {
+                        String[] parts = line.Split(',');
+                        temp_IP_address.Add(parts[0]);
+                        // A line without a comma throws here and fails the whole read.
+                        temp_udp_port.Add(parts[1]);
+                    }
+                    obj_sr.Close();
                 }
-                obj_sr.Close();
             }
             catch
             {
@@ -91,7 +93,7 @@ namespace DALDAVEL
             rtg.setthresholdpause(g.get_threshold_pause());
 
             // split as write_device_ids_to_file splits it, so the line number is the ID's slot
-            List<String> dev_ids = g.get_dev_ids_tb_contents().Replace("\r", "").Split('\n').ToList();
+            List<String> dev_ids = g.get_dev_ids_tb_contents().Replace("\r", "").TrimEnd('\n').Split('\n').ToList();
             rtg.setdeviceids(dev_ids, true);
         }
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace DALDAVEL.Tests
@@ -49,6 +50,13 @@ namespace DALDAVEL.Tests
             Multi_Device md = new Multi_Device();
             md.g = g;
 
+            // transport 1 opens nothing, and ends
+            int rc = 0;
+            Thread ethernet = new Thread(() => rc = md.initialize_rtgoms(1, 0, 0)) { IsBackground = true };
+            ethernet.Start();
+            Assert.True(ethernet.Join(5000));
+            Assert.Equal(1, rc);
+
             Assert.Equal(0, md.initialize_rtgoms(0, 1, 0));
             List<string> names = new List<string>();
             md.get_friendly_names(0, ref names);
@@ -82,6 +90,9 @@ namespace DALDAVEL.Tests
                 Assert.Equal(0, rtg.getlightlevel(ref value));
                 Assert.Equal(0.0125, value);
                 Assert.Equal("-999\r", rtg.send_generic_rtgom_command("nosuchcommand"));
+                Assert.Equal(1, rtg.get_value("nosuchcommand", ref value));
+                Assert.Equal("0\r", rtg.setsampletimetemp(1000));
+                Assert.Equal("1000\r", rtg.send_generic_rtgom_command("getsampletime"));
 
                 a.Dispose();
                 Assert.Contains("Error", rtg.getfriendlyname());

@@ -66,7 +66,7 @@ namespace DALDAVEL.Tests
             globals_class g = new globals_class();
             g.set_defaults();
             g.set_irr_threshold_low("0.05");
-            g.set_dev_ids_tb_contents("A1\r\nB2");
+            g.set_dev_ids_tb_contents("A1\r\nB2\r\n");
             config cfg = new config();
             cfg.g = g;
             Assert.Equal(0, cfg.write_software_configuration());
@@ -84,9 +84,9 @@ namespace DALDAVEL.Tests
             globals_class g = stub_meter.settings(stub_meter.temp_dir());
             config cfg = new config();
             cfg.g = g;
-            g.set_dev_ids_tb_contents("X1\r\nX2");
+            g.set_dev_ids_tb_contents("X1\r\nX2\r\n");
             Assert.Equal(1, cfg.read_device_ids_from_file());
-            Assert.Equal("X1\r\nX2", g.get_dev_ids_tb_contents());
+            Assert.Equal("X1\r\nX2\r\n", g.get_dev_ids_tb_contents());
             Assert.Equal(0, cfg.write_device_ids_to_file());
             g.set_dev_ids_tb_contents(null);
             Assert.Equal(0, cfg.read_device_ids_from_file());
@@ -112,7 +112,7 @@ namespace DALDAVEL.Tests
                     click_point(c, 3);
                     Assert.Equal("0,2", find<TextBox>(f, "point1_tb").Text);
                     Assert.Equal("3,8", find<TextBox>(f, "point2_tb").Text);
-                    Assert.Equal("8", find<TextBox>(f, "integral_tb").Text);
+                    Assert.Equal("15", find<TextBox>(f, "integral_tb").Text);
                 }
             }
         }
