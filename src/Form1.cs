@@ -261,8 +261,7 @@ namespace DALDAVEL
                     }
                     else
                     {
-                        bool device_active_val = true;
-                        device_active.Add(device_active_val);
+                        device_active.Add(true);
 
                         cnt = cnt + 1;
 
@@ -285,8 +284,7 @@ namespace DALDAVEL
                     }
                     else
                     {
-                        bool device_active_val = true;
-                        device_active.Add(device_active_val);
+                        device_active.Add(true);
 
                         cnt = cnt + 1;
 
@@ -493,7 +491,7 @@ namespace DALDAVEL
                     }
                     else
                     {
-                        return_vals.Add((double)0); // item is not active, but place a zero in the list so it aligns with the friendly names
+                        return_vals.Add(0); // item is not active, but place a zero in the list so it aligns with the friendly names
                     }
                 }
             }
@@ -522,12 +520,12 @@ namespace DALDAVEL
                         }
                         else
                         {
-                            return_vals.Add((double)0); // item is not active, but place a zero in the list so it aligns with the friendly names
+                            return_vals.Add(0); // item is not active, but place a zero in the list so it aligns with the friendly names
                         }
                     }
                     else
                     {
-                        return_vals.Add((double)0); // item is not active, but place a zero in the list so it aligns with the friendly names
+                        return_vals.Add(0); // item is not active, but place a zero in the list so it aligns with the friendly names
                     }
                 }
             }
