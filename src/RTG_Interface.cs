@@ -748,8 +748,7 @@ namespace DALDAVEL
         //
         public int get_value(string cmd_str, ref double result_val)
         {
-            string result = null;
-            result = send_generic_rtgom_command(cmd_str);
+            string result = send_generic_rtgom_command(cmd_str);
 
             if (result.Contains("Error") || result.Contains("-999"))
             {

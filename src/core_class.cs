@@ -126,13 +126,9 @@ namespace DALDAVEL
         public String dataset_to_CSV(DataSet ds)
         {
             String csv = null;
-            int tables = ds.Tables.Count;
-            String[] tbl = new String[tables];
-
-            for (int i = 0; i < tables; i++)
+            for (int i = 0; i < ds.Tables.Count; i++)
             {
-                tbl[i] = datatable_to_CSV(ds.Tables[i]);
-                csv += tbl[i];
+                csv += datatable_to_CSV(ds.Tables[i]);
             }
             return csv;
         }
