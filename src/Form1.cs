@@ -353,8 +353,8 @@ namespace DALDAVEL
                     }
                 }
             }
-            // This assigns the ref list passed in, not the field, because the local friendly_names
-            // declared above hides the field inside the type 1 branch.
+            // This sets the field, which get_rtgom_handle reads; the local friendly_names above
+            // lives only inside the type 1 branch.
             friendly_names = values;
             return return_val;
         }
